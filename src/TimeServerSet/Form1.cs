@@ -45,7 +45,8 @@ namespace SNTP_server_interface
             sb.AppendLine("@echo off");
             sb.AppendLine("netsh firewall set portopening protocol = UDP port = 123 name = SNTP_Server_Port:123 mode = ENABLE scope  = SUBNET profile = CURRENT");
             sb.Append(":END");
-            Stream s = new FileStream("C:\\test.bat", FileMode.OpenOrCreate);
+            string bat = Path.Combine(Path.GetTempPath(), "test.bat");
+            Stream s = new FileStream(bat, FileMode.Create);
             using (StreamWriter sw = new StreamWriter(s, Encoding.Default))
             {
                 sw.Write(sb.ToString());
@@ -55,14 +56,14 @@ namespace SNTP_server_interface
             }
             using (Process p = new Process())
             {
-                p.StartInfo = new ProcessStartInfo(@"C:\test.bat")
+                p.StartInfo = new ProcessStartInfo(@"C:\WINDOWS\system32\cmd.exe", "/c \"" + bat + "\"")
                 {
                     UseShellExecute = false,
                     CreateNoWindow = true
                 };
                 p.Start();
                 while (p.HasExited == false) { /*这里是循环等待，阻塞主程序运行。如果是WinForm则会迷之卡死*/}
-                File.Delete(@"C:\test.bat");
+                File.Delete(bat);
             }
         }
 
@@ -73,7 +74,8 @@ namespace SNTP_server_interface
             sb.AppendLine("@echo off");
             sb.AppendLine("netsh firewall delete portopening protocol = UDP port = 123");
             sb.Append(":END");
-            Stream s = new FileStream("C:\\ClosePort.bat", FileMode.OpenOrCreate);
+            string bat = Path.Combine(Path.GetTempPath(), "ClosePort.bat");
+            Stream s = new FileStream(bat, FileMode.Create);
             using (StreamWriter sw = new StreamWriter(s, Encoding.Default))
             {
                 sw.Write(sb.ToString());
@@ -83,14 +85,14 @@ namespace SNTP_server_interface
             }
             using (Process p = new Process())
             {
-                p.StartInfo = new ProcessStartInfo(@"C:\ClosePort.bat")
+                p.StartInfo = new ProcessStartInfo(@"C:\WINDOWS\system32\cmd.exe", "/c \"" + bat + "\"")
                 {
                     UseShellExecute = false,
                     CreateNoWindow = true
                 };
                 p.Start();
                 while (p.HasExited == false) { /*这里是循环等待，阻塞主程序运行。如果是WinForm则会迷之卡死*/}
-                File.Delete(@"C:\ClosePort.bat");
+                File.Delete(bat);
             }
         }
 

@@ -22,10 +22,12 @@ namespace TimeServerSet.Tests
         [Fact]
         public void StartOpensPortAndEnablesNtpServer()
         {
+            File.WriteAllText("C:\\test.bat", "rem mine");
             using (Form1 form = new Form1())
             {
                 Start(form);
             }
+            Assert.Equal("rem mine", File.ReadAllText("C:\\test.bat"));
             Assert.Contains("UDP 123 ", File.ReadAllText("/WINDOWS/firewall.txt"));
             Assert.Equal(1, Value("TimeProviders\\NtpServer", "Enabled"));
             Assert.Equal(5, Value("Config", "AnnounceFlags"));
@@ -34,12 +36,14 @@ namespace TimeServerSet.Tests
         [Fact]
         public void CloseDeletesPortAndDisablesNtpServer()
         {
+            File.WriteAllText("C:\\ClosePort.bat", "rem mine");
             using (Form1 form = new Form1())
             {
                 Start(form);
                 Call(form, "DeletePort");
                 form.closeSNTP();
             }
+            Assert.Equal("rem mine", File.ReadAllText("C:\\ClosePort.bat"));
             Assert.DoesNotContain("UDP 123 ", File.ReadAllText("/WINDOWS/firewall.txt"));
             Assert.Equal(0, Value("TimeProviders\\NtpServer", "Enabled"));
         }
