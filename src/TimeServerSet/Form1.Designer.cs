@@ -5,7 +5,7 @@ namespace SNTP_server_interface
         /// <summary>
         ///  Required designer variable.
         /// </summary>
-        private System.ComponentModel.IContainer components;
+        private System.ComponentModel.IContainer components = null;
 
         /// <summary>
         ///  Clean up any resources being used.
